@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class BulletHitLeg : AS_BulletHiter {
+	public DamageManager damagemanager;
+
+	void Strat(){
+	}
+
+	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
+	{
+		// Fixed 50 damage only when a manager is set. The base hit handling always runs.
+		if (damagemanager) {
+			int _damageOnHead = 50;
+			damagemanager.ApplyDamageLeg(_damageOnHead);
+		}
+		base.OnHit (hit, bullet);
+	}
+}
