@@ -145,6 +145,7 @@ public class GunSlection : MonoBehaviour
 	{
 		loadingpnl.SetActive (true);
 		PlayerPrefs.SetInt ("FirstTimeRun", 1);
+		PlayerPrefs.SetInt ("level", PlayerPrefs.GetInt ("level", 1));
 		// Scene must be in the build settings under this exact name.
 		Application.LoadLevel ("GamePlay1");
 	}

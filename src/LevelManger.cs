@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using AssemblyCSharp;
 using RAIN.Action;
 using RAIN.Core;
 using RAIN.Entities;
@@ -87,8 +86,8 @@ public class LevelManger : MonoBehaviour {
 	{
 		AfterAssigen = 0;
 
-		// When the "level" key is missing, GetInt returns 0. Then no branch below runs,
-		// GetPlayerClone stays unassigned, and the first-run block would throw.
+		// The menu's Play stores level 1 when the "level" key is missing, so a new install
+		// starts at level 1.
 		assignlevel = PlayerPrefs.GetInt ("level");
 
 		if(assignlevel == 1)
@@ -902,13 +901,13 @@ public class LevelManger : MonoBehaviour {
 			}else if (ConfirmSpawn13 == 1 && Instantiatese == true && Enemys.Length < 3) {
 				Instantiatese = false;
 				Instantiate (Dania [DainaAssigen], DainaEnviromentPostion1 [16].transform.position, Quaternion.identity);
-				ConfirmSpawn11-=1;
+				ConfirmSpawn13-=1;
 				AfterAssigen+=1;
 				StartCoroutine (Level9());
 			}else if (ConfirmSpawn14 == 1 && Instantiatese == true && Enemys.Length < 3) {
 				Instantiatese = false;
 				Instantiate (Dania [DainaAssigen], DainaEnviromentPostion1 [17].transform.position, Quaternion.identity);
-				ConfirmSpawn12-=1;
+				ConfirmSpawn14-=1;
 				AfterAssigen+=1;
 				StartCoroutine (Level9());
 			}
@@ -1005,37 +1004,37 @@ public class LevelManger : MonoBehaviour {
 			}else if (ConfirmSpawn13 == 1 && Instantiatesf == true && Enemys.Length < 3) {
 				Instantiatesf = false;
 				Instantiate (Dania [DainaAssigen], LionEnvironmentPosition10 [16].transform.position, Quaternion.identity);
-			ConfirmSpawn11-=1;
+			ConfirmSpawn13-=1;
 				AfterAssigen+=1;
 				StartCoroutine (Level10());
 			}else if (ConfirmSpawn14 == 1 && Instantiatesf == true && Enemys.Length < 3) {
 				Instantiatesf = false;
 				Instantiate (Dania [DainaAssigen], LionEnvironmentPosition10 [17].transform.position, Quaternion.identity);
-			ConfirmSpawn12-=1;
+			ConfirmSpawn14-=1;
 				AfterAssigen+=1;
-				StartCoroutine (Level9());
+				StartCoroutine (Level10());
 			}else if (ConfirmSpawn13 == 1 && Instantiatesf == true && Enemys.Length < 3) {
 				Instantiatesf = false;
 				Instantiate (Dania [DainaAssigen], LionEnvironmentPosition10 [16].transform.position, Quaternion.identity);
-				ConfirmSpawn11-=1;
+				ConfirmSpawn13-=1;
 				AfterAssigen+=1;
 				StartCoroutine (Level10());
 			}else if (ConfirmSpawn14 == 1 && Instantiatesf == true && Enemys.Length < 3) {
 				Instantiatesf = false;
 				Instantiate (Dania [DainaAssigen], LionEnvironmentPosition10 [17].transform.position, Quaternion.identity);
-				ConfirmSpawn12-=1;
+				ConfirmSpawn14-=1;
 				AfterAssigen+=1;
 				StartCoroutine (Level10());
-			}else if (ConfirmSpawn13 == 1 && Instantiatesf == true && Enemys.Length < 3) {
+			}else if (ConfirmSpawn15 == 1 && Instantiatesf == true && Enemys.Length < 3) {
 				Instantiatesf = false;
 				Instantiate (Dania [DainaAssigen], LionEnvironmentPosition10 [18].transform.position, Quaternion.identity);
-				ConfirmSpawn11-=1;
+				ConfirmSpawn15-=1;
 				AfterAssigen+=1;
 				StartCoroutine (Level10());
-			}else if (ConfirmSpawn14 == 1 && Instantiatesf == true && Enemys.Length < 3) {
+			}else if (ConfirmSpawn16 == 1 && Instantiatesf == true && Enemys.Length < 3) {
 				Instantiatesf = false;
 				Instantiate (Dania [DainaAssigen], LionEnvironmentPosition10 [19].transform.position, Quaternion.identity);
-				ConfirmSpawn12-=1;
+				ConfirmSpawn16-=1;
 				AfterAssigen+=1;
 				StartCoroutine (Level10());
 			}
