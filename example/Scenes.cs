@@ -28,7 +28,10 @@ public static class Scenes {
 		GameObject go = new GameObject (name);
 		go.tag = tag;
 		go.SetActive (active);
-		go.transform.SetParent (parent);
+		if (parent != null) {
+			go.transform.SetParent (parent);
+			go.transform.position = parent.position;
+		}
 		return go;
 	}
 
@@ -221,6 +224,7 @@ public static class Scenes {
 		return parent;
 	}
 
+	// Caught through its own trigger; its AI object steers it and notices the lion nearby.
 	static void Thief (int i, GameObject ragdoll) {
 		GameObject thief = Make ("Thief" + i, tag: "Enemy");
 		thief.transform.position = new Vector3 (10 + 5 * i, 0, 30);
@@ -229,8 +233,8 @@ public static class Scenes {
 		target.TargetRagdoll = ragdoll;
 		target.RAINAIOwn = Make ("AI", thief.transform);
 		target.RAINAIOwn.AddComponent<RAIN.Core.AIRig> ();
-		RandomTargetSelection route = thief.AddComponent<RandomTargetSelection> ();
-		route.animator = thief.AddComponent<Animator> ();
+		RandomTargetSelection route = target.RAINAIOwn.AddComponent<RandomTargetSelection> ();
+		route.animator = target.RAINAIOwn.AddComponent<Animator> ();
 		route.animatorcontrollerRun = runController;
 		route.animatorcontrollerwalk = walkController;
 	}
