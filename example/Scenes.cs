@@ -133,7 +133,8 @@ public static class Scenes {
 		return player;
 	}
 
-	static Enemy Wander (GameObject go) {
+	// The wandering body that predators, goats and humans share: Enemy with what it requires.
+	static void Wander (GameObject go) {
 		Enemy wander = go.AddComponent<Enemy> ();
 		wander.min = -50;
 		wander.max = 50;
@@ -141,7 +142,6 @@ public static class Scenes {
 		go.AddComponent<DamageManager> ();
 		go.AddComponent<CharacterController> ();
 		go.AddComponent<Animation> ();
-		return wander;
 	}
 
 	// Shot in the leg; bites goats with its jaws and humans with its claws.

@@ -50,11 +50,7 @@ namespace UnityEngine
 		// Destroys every scene object and builds the scene at that index, then wakes it.
 		public static void LoadScene (int index)
 		{
-			foreach (GameObject go in scene.ToArray ())
-				Kill (go);
-			invokes.Clear ();
-			routines.Clear ();
-			destroys.Clear ();
+			ClearScene ();
 			Application.loadedLevel = index;
 			building = true;
 			try {
@@ -79,16 +75,21 @@ namespace UnityEngine
 		// Clears the scene, the preferences and the global settings, as a new process has them.
 		public static void Reset ()
 		{
-			foreach (GameObject go in scene.ToArray ())
-				Kill (go);
-			invokes.Clear ();
-			routines.Clear ();
-			destroys.Clear ();
+			ClearScene ();
 			pendingLoad = -1;
 			PlayerPrefs.DeleteAll ();
 			Time.timeScale = 1;
 			AudioListener.pause = false;
 			Application.platform = RuntimePlatform.LinuxPlayer;
+		}
+
+		static void ClearScene ()
+		{
+			foreach (GameObject go in scene.ToArray ())
+				Kill (go);
+			invokes.Clear ();
+			routines.Clear ();
+			destroys.Clear ();
 		}
 
 		public static IEnumerable<GameObject> Active ()
