@@ -402,6 +402,7 @@ public class GamePlay : MonoBehaviour {
 		yield return new WaitForSeconds(3);
 		
 		LionMainCamera.GetComponent<CAMRotateArroundLion>().enabled = false;
+		LionMainCamera.GetComponent<CamFollowLion>().enabled =true;
 		
 		LevelFailed = false;
 		LevelComplete = false;

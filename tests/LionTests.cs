@@ -238,7 +238,7 @@ public class LionTests : Play {
 	}
 
 	[Fact]
-	public void CamerasFollowTheLionThenTurnAroundItForThreeSeconds () {
+	public void CamerasFollowTheLionThenTurnAroundItForThreeSecondsAndFollowAgain () {
 		GamePlay play = Lion (11);
 		Transform camera = play.LionMainCamera.transform;
 		Transform lion = Lion ().transform;
@@ -258,5 +258,6 @@ public class LionTests : Play {
 		Assert.True (play.LionMainCamera.GetComponent<CAMRotateArroundLion> ().enabled);
 		Run (2.1f);
 		Assert.False (play.LionMainCamera.GetComponent<CAMRotateArroundLion> ().enabled);
+		Assert.True (play.LionMainCamera.GetComponent<CamFollowLion> ().enabled);
 	}
 }
