@@ -56,6 +56,9 @@ public class AttackScript : MonoBehaviour {
         // Needs at least four objects tagged Goats, or twelve when level is 10. Their order
         // decides ties.
         objects= GameObject.FindGameObjectsWithTag("Goats");
+        // At the game-over count (three goats, eleven humans on level 10) that set is not all
+        // there, so the predator waits for the game-over panel.
+        if (objects.Length < 4 || (PlayerPrefs.GetInt("level") == 10 && objects.Length < 12)) { return; }
 		
         Distance1 = Vector3.Distance(objects[0].transform.position, transform.position);
         Distance2 = Vector3.Distance(objects[1].transform.position, transform.position);

@@ -182,7 +182,7 @@ public class GameManager : MonoBehaviour {
 		}
 		
 		if (PlayerPrefs.GetInt ("level") == 6) {
-		
+			valuegaots=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 12;
 		}
 		if (PlayerPrefs.GetInt ("level") == 7) {
@@ -190,7 +190,7 @@ public class GameManager : MonoBehaviour {
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 14;
 		}
 		if (PlayerPrefs.GetInt ("level") == 8) {
-		
+			valuegaots=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 16;
 		}
 		
@@ -318,6 +318,7 @@ public class GameManager : MonoBehaviour {
     }
 
 	void gameovercal(){
+		gameover = true;
 
 		Invoke ("GameOverPanelCall",1f);
 	}

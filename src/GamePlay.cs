@@ -179,16 +179,15 @@ public class GamePlay : MonoBehaviour {
 		// fillAmount clamps to 0..1, so negative health shows as an empty bar.
 		playerBloodbar.fillAmount = palyerhealth/10;
 
-		// This runs on every frame while health stays below zero, so a new fail coroutine starts
-		// each frame until timeScale reaches 0 and the frames stop advancing.
+		// This runs on every frame while health stays below zero.
 		if (palyerhealth <0 ) {
 		
-			StartCoroutine(waitForLevelFailed());
-
-			// Dianimationplayonce is the latch that stops the death clip from restarting on every
-			// frame.
+			// Dianimationplayonce is the latch that stops the death clip and the fail coroutine from
+			// restarting on every frame; after a success it is already 2, so the fail panel stays away.
 			if (Dianimationplayonce ==1) {
 				
+				StartCoroutine(waitForLevelFailed());
+
 				Dino.GetComponent<Animation>().Play(die.name);
 				
 				Dianimationplayonce=2;
@@ -208,8 +207,9 @@ public class GamePlay : MonoBehaviour {
 		}
 		   // Each level branch writes its own PlayerPrefs key and only raises the stored value, so
 		   // replaying a finished level never lowers it. Success needs health still above zero, so
-		   // the fail check above wins whenever both hold at once.
-		   if (Application.loadedLevel ==1 && TotalEnmyes <=0 && palyerhealth >0) { 
+		   // the fail check above wins whenever both hold at once. A branch runs once: the next
+		   // frame's CamerarotateBiteFunction sets Dianimationplayonce to 2.
+		   if (Application.loadedLevel ==1 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 
 			StartCoroutine(waitForLevelSuccessfull());
 			LevelComplete = true;
@@ -224,7 +224,7 @@ public class GamePlay : MonoBehaviour {
 		}
 	    }
 
-		if (Application.loadedLevel ==2 && TotalEnmyes <=0 && palyerhealth >0) { 
+		if (Application.loadedLevel ==2 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 			
 			StartCoroutine(waitForLevelSuccessfull());
 			LevelComplete = true;
@@ -237,7 +237,7 @@ public class GamePlay : MonoBehaviour {
 			}
 		}
 
-		if (Application.loadedLevel ==3 && TotalEnmyes <=0 && palyerhealth >0) { 
+		if (Application.loadedLevel ==3 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 			
 			StartCoroutine(waitForLevelSuccessfull());
 			LevelComplete = true;
@@ -250,7 +250,7 @@ public class GamePlay : MonoBehaviour {
 			}
 		}
 
-		if (Application.loadedLevel ==4 && TotalEnmyes <=0 && palyerhealth >0) { 
+		if (Application.loadedLevel ==4 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 			
 			StartCoroutine(waitForLevelSuccessfull());
 			LevelComplete = true;
@@ -263,7 +263,7 @@ public class GamePlay : MonoBehaviour {
 			}
 		}
 
-		if (Application.loadedLevel ==5 && TotalEnmyes <=0 && palyerhealth >0) { 
+		if (Application.loadedLevel ==5 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 			
 			StartCoroutine(waitForLevelSuccessfull());
 			LevelComplete = true;
@@ -276,7 +276,7 @@ public class GamePlay : MonoBehaviour {
 			}
 		}
 
-		if (Application.loadedLevel ==6 && TotalEnmyes <=0 && palyerhealth >0) { 
+		if (Application.loadedLevel ==6 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 			
 			StartCoroutine(waitForLevelSuccessfull());
 			LevelComplete = true;
@@ -289,7 +289,7 @@ public class GamePlay : MonoBehaviour {
 			}
 		}
 
-		if (Application.loadedLevel ==7 && TotalEnmyes <=0 && palyerhealth >0) { 
+		if (Application.loadedLevel ==7 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 			
 			StartCoroutine(waitForLevelSuccessfull());
 			LevelComplete = true;
@@ -302,7 +302,7 @@ public class GamePlay : MonoBehaviour {
 			}
 		}
 
-		if (Application.loadedLevel ==8 && TotalEnmyes <=0 && palyerhealth >0) { 
+		if (Application.loadedLevel ==8 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 			
 			StartCoroutine(waitForLevelSuccessfull());
 			LevelComplete = true;
@@ -315,7 +315,7 @@ public class GamePlay : MonoBehaviour {
 			}
 		}
 
-		if (Application.loadedLevel ==9 && TotalEnmyes <=0 && palyerhealth >0) { 
+		if (Application.loadedLevel ==9 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 			
 			StartCoroutine(waitForLevelSuccessfull());
 			LevelComplete = true;
@@ -329,7 +329,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		// Scene 10 uses the 3 second success variant, which leaves the joystick alone.
-		if (Application.loadedLevel ==10 && TotalEnmyes <=0 && palyerhealth >0) { 
+		if (Application.loadedLevel ==10 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
 			
 			StartCoroutine(waitForLevelSuccessfull12());
 			LevelComplete = true;
@@ -339,6 +339,32 @@ public class GamePlay : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("PPTen") < 10) {
 				
 				PlayerPrefs.SetInt ("PPTen" , 10);
+				
+			}
+		}
+
+		if (Application.loadedLevel ==11 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
+			
+			StartCoroutine(waitForLevelSuccessfull());
+			LevelComplete = true;
+			EnemyesLabel.text = TotalEnmyes +"0";
+			
+			if (PlayerPrefs.GetInt ("PPEleven") < 11) {
+				
+				PlayerPrefs.SetInt ("PPEleven" , 11);
+				
+			}
+		}
+
+		if (Application.loadedLevel ==12 && TotalEnmyes <=0 && palyerhealth >0 && Dianimationplayonce ==1) { 
+			
+			StartCoroutine(waitForLevelSuccessfull());
+			LevelComplete = true;
+			EnemyesLabel.text = TotalEnmyes +"0";
+			
+			if (PlayerPrefs.GetInt ("PPTwelve") < 12) {
+				
+				PlayerPrefs.SetInt ("PPTwelve" , 12);
 				
 			}
 		}
@@ -385,12 +411,11 @@ public class GamePlay : MonoBehaviour {
 		
 		if (Dianimationplayonce ==1) {
 			
-			
+			StartCoroutine(waitForcameraRotateEnd());
 			Dianimationplayonce=2;
 		}
 		
 		LeftJoyStick.SetActive(false);
-		StartCoroutine(waitForcameraRotateEnd());
 	}
 
 	/// <summary>

@@ -452,8 +452,7 @@ public class LevelManger : MonoBehaviour {
 				ConfirmSpawn1-=1;
 				AfterAssigen += 1;
 				Instantiatesg = false;
-			// Each spawn starts another Level4 coroutine, and line 437 starts one on every pass
-			// too, so the number of running copies grows over time.
+			// A spawn starts the next pass here; a pass without one starts it below, so one copy runs.
 			StartCoroutine(Level4());
 			}
 			if(ConfirmSpawn2 == 1 && Instantiatesg == true)
@@ -482,9 +481,11 @@ public class LevelManger : MonoBehaviour {
 			StartCoroutine(Level4());
 			}
 		}
-			// Starts the next pass unconditionally. Since the method is always running, the checks
-			// above are repeated every 0.05 s for the rest of the scene.
+			// The checks above are repeated every 0.05 s for the rest of the scene.
+			if(Instantiatesg == true)
+			{
 			StartCoroutine(Level4());
+			}
 
 	}
 
@@ -550,7 +551,10 @@ public class LevelManger : MonoBehaviour {
 				StartCoroutine(Level5());
 			}
 		}
+		if(Instantiatesa == true)
+		{
 		StartCoroutine(Level5());
+		}
 
 	}
 	/// <summary>
@@ -618,7 +622,7 @@ public class LevelManger : MonoBehaviour {
 			}
 		}
 		// A pass that spawned has already started its own follow-up, so this schedules the next
-		// pass only when nothing was spawned. That keeps a single chain running, unlike Level4,
+		// pass only when nothing was spawned. That keeps a single chain running, as in Level4,
 		// Level5 and Level7.
 		if(Instantiatesd == true)
 		{
@@ -720,7 +724,10 @@ public class LevelManger : MonoBehaviour {
 				StartCoroutine(Level7());
 			}
 		}
+		if(Instantiatesc == true)
+		{
 		StartCoroutine(Level7());
+		}
 		
 	}
 
@@ -1071,8 +1078,8 @@ public class LevelManger : MonoBehaviour {
 
 	/// <summary>
 	/// Turns the first TotalLion objects tagged "Enemy" from their Enemy behaviour to AttackScript,
-	/// one every DelayTimeAttack seconds. The "Enemy" array is fetched again here, not taken from
-	/// Update's copy.
+	/// one every DelayTimeAttack seconds. The static "Enemy" array is fetched here, and after each
+	/// wait it holds Update's latest copy.
 	/// </summary>
 	IEnumerator AfterTimeAttackLion(int TotalLion , float DelayTimeAttack)
 	{
@@ -1084,9 +1091,12 @@ public class LevelManger : MonoBehaviour {
 			// DelayTimeAttack seconds. For example, TotalLion 3 and delay 1.5 switch predators at
 			// 1.5, 3 and 4.5 seconds.
 			yield return new WaitForSeconds(DelayTimeAttack);
-			// The index j runs up to TotalLion-1 over the array captured at line 988. If fewer
-			// tagged objects exist than TotalLion, or one is destroyed during the wait, this
-			// access throws or hits a destroyed object.
+			// By now Update has fetched the static array again, and it holds fewer than TotalLion
+			// objects once few predators are left.
+			if(j >= EnemyAttackScript.Length)
+			{
+				yield break;
+			}
 			EnemyAttackScript[j].GetComponent<AttackScript>().enabled = true;
 			// AttackScript is turned on and Enemy is turned off on the same object, so only one of
 			// the two behaviours runs for a switched predator.

@@ -20,11 +20,11 @@ public class LionControl : MonoBehaviour {
 
 	void Update () {
 
-		// CaughtEnemy stays true for 2 seconds, so the bite and both coroutines are restarted on
-		// every frame during that time. The clip keeps restarting, and input comes back 3.5
-		// seconds after the last frame that saw the flag.
+		// The catch is taken here once, so the bite and both coroutines start once per catch, and
+		// input comes back 3.5 seconds after it.
 		if (TargetScript.CaughtEnemy ==true) {
 			
+			TargetScript.CaughtEnemy =false;
 			JoyStick.GetComponent<ETCJoystick>().axisY.enable = false;
 			JoyStick.GetComponent<ETCJoystick>().axisX.enable = false;
 
@@ -92,9 +92,6 @@ public class LionControl : MonoBehaviour {
 		
 	}
 
-	/// <summary>
-	/// Clearing the shared static flag here ends the per-frame restarts in Update.
-	/// </summary>
 	IEnumerator waitforAttackAnimationPlay() {
 		
 		yield return new WaitForSeconds(2);

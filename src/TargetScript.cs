@@ -20,7 +20,8 @@ public class TargetScript : MonoBehaviour
 
 	void OnTriggerEnter (Collider mycollider)
 	{
-		if (this.gameObject.tag == "Enemy" && mycollider.gameObject.tag == "Player") {
+		// The AI object is hidden on the first catch, so a second contact is not counted again.
+		if (this.gameObject.tag == "Enemy" && mycollider.gameObject.tag == "Player" && RAINAIOwn.activeSelf) {
 			RAINAIOwn.SetActive (false);
 			// The ragdoll spawns at 0.1 s, before the object goes at 0.2 s, so its transform is
 			// still valid when copied.

@@ -176,9 +176,11 @@ public class HuntingTests : Play {
 		Assert.Equal (1, PlayerPrefs.GetInt ("guishow"));
 	}
 
-	[Fact]
-	public void AGoatKilledByAnAttackerLosesTheLevel () {
-		GameManager game = HuntStarted (1);
+	[Theory]
+	[InlineData (1)]
+	[InlineData (6)]
+	public void AGoatKilledByAnAttackerLosesTheLevel (int level) {
+		GameManager game = HuntStarted (level);
 		GameObject goat = Tagged ("Goats") [0];
 		GameObject hitArea = goat.transform.GetChild (0).gameObject;
 		Touch (hitArea, Tagged ("Attacking") [0]);
@@ -228,6 +230,10 @@ public class HuntingTests : Play {
 		Shoot (Tagged ("Enemy") [1]);
 		Run (3.2f);
 		Assert.Equal (2, Attacking (Tagged ("Enemy")));
+		Shoot (Tagged ("Enemy") [0]);
+		Shoot (Tagged ("Enemy") [0]);
+		Run (1.6f);
+		Assert.DoesNotContain ("IndexOutOfRange", log.ToString ());
 	}
 
 	[Fact]
@@ -252,6 +258,9 @@ public class HuntingTests : Play {
 		nearest.position = attacker.transform.position + new Vector3 (4, 0, 0);
 		Run (1.2f);
 		Assert.True (anim.IsPlaying ("bite"));
+		Touch (nearest.GetChild (0).gameObject, Tagged ("Attacking") [0]);
+		Run (0.5f);
+		Assert.DoesNotContain ("IndexOutOfRange", log.ToString ());
 	}
 
 	[Theory]

@@ -123,6 +123,18 @@ public class LionTests : Play {
 		Assert.Null (GameObject.Find ("ThiefRagdoll(Clone)"));
 	}
 
+	[Fact]
+	public void ACatchAfterAnEarlierOneBitesForItsOwnTwoSeconds () {
+		Lion (3);
+		Animation anim = Lion ().GetComponent<Animation> ();
+		Touch (Tagged ("Enemy") [0], Lion ());
+		Run (2.5f);
+		Assert.True (anim.IsPlaying ("idle"));
+		Touch (Tagged ("Enemy") [0], Lion ());
+		Run (1f);
+		Assert.True (anim.IsPlaying ("bite"));
+	}
+
 	[Theory]
 	[InlineData (1, "PPOne", 1)]
 	[InlineData (2, "PPTwo", 2)]
@@ -134,6 +146,8 @@ public class LionTests : Play {
 	[InlineData (8, "PPEight", 8)]
 	[InlineData (9, "PPNine", 9)]
 	[InlineData (10, "PPTen", 10)]
+	[InlineData (11, "PPEleven", 11)]
+	[InlineData (12, "PPTwelve", 12)]
 	public void CatchingEveryThiefStoresTheScenesProgressAndTurnsTheCamera (int scene, string key, int value) {
 		GamePlay play = Lion (scene);
 		CatchAll ();
