@@ -10,8 +10,7 @@ public class BulletHitLeg : AS_BulletHiter {
 	{
 		// Fixed 50 damage only when a manager is set. The base hit handling always runs.
 		if (damagemanager) {
-			int _damageOnHead = 50;
-			damagemanager.ApplyDamageLeg(_damageOnHead);
+			damagemanager.ApplyDamageLeg(50);
 		}
 		base.OnHit (hit, bullet);
 	}

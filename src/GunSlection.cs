@@ -118,11 +118,11 @@ public class GunSlection : MonoBehaviour
 
 	{
 		// Clamps at 4 instead of wrapping, and still refreshes the display.
-		if (curentgun < 4) {
+		if (curentgun < totalgun) {
 			curentgun += 1;
 			gunlselections (curentgun);
 		} else {
-			curentgun = 4;
+			curentgun = totalgun;
 			gunlselections (curentgun);
 		}
 	}

@@ -57,7 +57,7 @@ public class HumanScript : MonoBehaviour {
         if ((GameObject.Find("rag") == null) && !rageOnce)
         {
             rageOnce = true;
-            GameObject rag = Instantiate(RagdollPrefab, transform.position, transform.rotation) as GameObject;
+            Instantiate(RagdollPrefab, transform.position, transform.rotation);
         }
         else
         {
