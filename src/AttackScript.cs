@@ -151,7 +151,7 @@ public class AttackScript : MonoBehaviour {
 	}
 	
 
-    IEnumerator AttackAinmatinPly()
+    IEnumerator AttackAnimationPlay()
     {
         CameraShakeing = GameObject.FindWithTag("Player");
        

@@ -40,7 +40,7 @@ public class GameManager : MonoBehaviour {
 
 	 private int levelNumber;
 	static int gunInfoShow = 1;
-	int valuegaots;
+	int gameOverGoats;
 	int counter = 1;
 	public GameObject[] Goat;
 
@@ -159,48 +159,48 @@ public class GameManager : MonoBehaviour {
         enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		Goat = GameObject.FindGameObjectsWithTag ("Goats");
 		
-		// The kill target is twice the level, and valuegaots is the goat count that ends the game.
+		// The kill target is twice the level, and gameOverGoats is the goat count that ends the game.
 		if (PlayerPrefs.GetInt ("level") == 1) {
-			valuegaots=3;
+			gameOverGoats=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 2;
 		}
 		if (PlayerPrefs.GetInt ("level") == 2) {
-			valuegaots=3;
+			gameOverGoats=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 4;
 		}
 		if (PlayerPrefs.GetInt ("level") == 3) {
-			valuegaots=3;
+			gameOverGoats=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 6;
 		}
 		if (PlayerPrefs.GetInt ("level") == 4) {
-			valuegaots=3;
+			gameOverGoats=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 8;
 		}
 		if (PlayerPrefs.GetInt ("level") == 5) {
-			valuegaots=3;
+			gameOverGoats=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 10;
 		}
 		
 		if (PlayerPrefs.GetInt ("level") == 6) {
-			valuegaots=3;
+			gameOverGoats=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 12;
 		}
 		if (PlayerPrefs.GetInt ("level") == 7) {
-			valuegaots=3;
+			gameOverGoats=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 14;
 		}
 		if (PlayerPrefs.GetInt ("level") == 8) {
-			valuegaots=3;
+			gameOverGoats=3;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 16;
 		}
 		
 		if (PlayerPrefs.GetInt ("level") == 9) {
-			valuegaots=3;
+			gameOverGoats=3;
 			killLabel.text = "Kills : " + DamageManager.kills +" /"+ 18;
 		}
 		
 		if (PlayerPrefs.GetInt ("level") == 10) {
-			valuegaots=11;
+			gameOverGoats=11;
 			killLabel.text = "Kills : " + DamageManager.kills +"/"+ 20;
 		}
 		
@@ -214,14 +214,14 @@ public class GameManager : MonoBehaviour {
 
 
     void ChecGameover(){
-		// The game is lost as soon as the number of objects tagged "Goats" equals valuegaots.
-		if(valuegaots == Goat.Length)
+		// The game is lost as soon as the number of objects tagged "Goats" equals gameOverGoats.
+		if(gameOverGoats == Goat.Length)
 		{
 			gameovercal();
 		}
 		if(PlayerPrefs.GetInt ("level") == 10)
 		{
-			if(valuegaots == Goat.Length){
+			if(gameOverGoats == Goat.Length){
 				gameovercal();
 			}
 		}

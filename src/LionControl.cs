@@ -80,11 +80,11 @@ public class LionControl : MonoBehaviour {
 		gameObject.GetComponent<Animation>().Play(bite.name);
 
 
-		StartCoroutine(waitforIdealAnimationPlayAfterjump());
+		StartCoroutine(waitforIdleAnimationPlayAfterjump());
 
 	}
 
-	IEnumerator waitforIdealAnimationPlayAfterjump() {
+	IEnumerator waitforIdleAnimationPlayAfterjump() {
 
 		yield return new WaitForSeconds(2);
 

@@ -26,7 +26,7 @@ public class TargetScript : MonoBehaviour
 			// The ragdoll spawns at 0.1 s, before the object goes at 0.2 s, so its transform is
 			// still valid when copied.
 			Destroy (this.gameObject, 0.2f);
-			StartCoroutine (WaitForInstainateTargetRagdoll ());
+			StartCoroutine (WaitForInstantiateTargetRagdoll ());
 			// Static, so one catch sets it for every TargetScript.
 			CaughtEnemy = true;
 
@@ -36,7 +36,7 @@ public class TargetScript : MonoBehaviour
 		}
 	}
 
-	IEnumerator WaitForInstainateTargetRagdoll ()
+	IEnumerator WaitForInstantiateTargetRagdoll ()
 	{
 		yield return new WaitForSeconds (0.1f);
 		GameObject rag = Instantiate (TargetRagdoll, transform.position, transform.rotation)as GameObject;
