@@ -125,7 +125,7 @@ public class GamePlay : MonoBehaviour {
 		Panels [2].SetActive (false);
 		Panels [3].SetActive (false);
 
-		// Set here but never read in the shown code.
+		// Set here but never read.
 		ab = 1;
 	}
 

@@ -316,8 +316,8 @@ public class LevelManger : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This reverses the first-run pause in Start. It has no caller in this file, so it must be
-	/// invoked from elsewhere, such as a UI event or SendMessage.
+	/// This reverses the first-run pause in Start. GameManager.FirstStratingGame calls it by
+	/// SendMessage.
 	/// </summary>
 	void StratFirst()
 	{
